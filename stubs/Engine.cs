@@ -14,7 +14,7 @@ namespace UnityEngine
         /// <summary>
         /// Seconds since the program started, as the frames have counted them.
         /// </summary>
-        public static float time;
+        static float time;
 
         /// <summary>
         /// The objects of the loaded scene.

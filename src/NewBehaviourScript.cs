@@ -73,13 +73,13 @@ public class NewBehaviourScript : MonoBehaviour
         }
 
         // DB must hold at least one entry; num is the index of the next word to show and is one
-        // past the current word after this step.
+        // past the current word after this step, back to 0 after the last word.
         vocabulary.text = DB[num];
         keywords.Add(DB[num], () =>
         {
             Hello();
         });
-        num++;
+        num = (num + 1) % DB.Count;
         // The recognizer's phrase list is fixed at construction, so a new one is built each time
         // the word changes.
         keywordRecognizer = new KeywordRecognizer(keywords.Keys.ToArray());
@@ -109,14 +109,13 @@ public class NewBehaviourScript : MonoBehaviour
             // The old word is removed by its displayed text, so the keyword set only ever holds
             // the current word.
             keywords.Remove(vocabulary.text);
-            // Throws once num reaches DB.Count; nothing here ends the level before the list runs
-            // out.
+            // After the last word the list starts over.
             vocabulary.text = DB[num];
             keywords.Add(DB[num], () =>
             {
                 Hello();
             });
-            num++;
+            num = (num + 1) % DB.Count;
             keywordRecognizer = new KeywordRecognizer(keywords.Keys.ToArray());
             keywordRecognizer.OnPhraseRecognized +=
                 new KeywordRecognizer.PhraseRecognizedDelegate(OnKeywordsRecognized);
@@ -167,7 +166,7 @@ public class NewBehaviourScript : MonoBehaviour
         {
            Hello();
         });
-        num++;
+        num = (num + 1) % DB.Count;
         keywordRecognizer = new KeywordRecognizer(keywords.Keys.ToArray());
         keywordRecognizer.OnPhraseRecognized +=
             new KeywordRecognizer.PhraseRecognizedDelegate(OnKeywordsRecognized);

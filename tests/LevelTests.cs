@@ -116,6 +116,24 @@ public class LevelTests
     }
 
     [Fact]
+    public void AfterTheLastWordACorrectWordOrASkipStartsTheListOver()
+    {
+        Play.Load("level1");
+        Play.Run(0.1f);
+        var game = Play.Find<NewBehaviourScript>();
+        foreach (var next in new[] { Play.Shown("word"), "/skip" })
+        {
+            game.num = game.DB.Count - 1;
+            Scenes.Input(next);
+            Play.Run(0.1f);
+            Assert.Equal(game.DB[^1], Play.Shown("word"));
+            Scenes.Input(next == "/skip" ? next : Play.Shown("word"));
+            Play.Run(0.1f);
+            Assert.Equal(game.DB[0], Play.Shown("word"));
+        }
+    }
+
+    [Fact]
     public void DefeatingTheEnemyLoadsTheWinScreenAndLosingTheHeroTheLoseScreen()
     {
         Play.Load("level1");

@@ -102,6 +102,7 @@ public class NewBehaviourScript : MonoBehaviour
         {
             Timing.time_limited = Timing.set_time;
             keywordRecognizer.Stop();
+            keywordRecognizer.Dispose();
 
             // Read and cleared by PlayerController to start one attack run.
             win = true;
@@ -160,6 +161,7 @@ public class NewBehaviourScript : MonoBehaviour
     {
         Timing.time_limited = Timing.set_time;
         keywordRecognizer.Stop();
+        keywordRecognizer.Dispose();
         keywords.Remove(vocabulary.text);
         vocabulary.text = DB[num];
         keywords.Add(DB[num], () =>

@@ -34,6 +34,11 @@ namespace UnityEngine.Windows.Speech
         public void Stop() => listening.Remove(this);
 
         /// <summary>
+        /// Frees the recognizer; it hears nothing more.
+        /// </summary>
+        public void Dispose() => Stop();
+
+        /// <summary>
         /// A phrase that the microphone hears.
         /// </summary>
         public static void Hear(string phrase)

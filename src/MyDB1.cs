@@ -346,7 +346,7 @@ public class MyDB1 : MonoBehaviour {
 		lines.Add("dance");
 		lines.Add("darken");
 		lines.Add("date");
-		lines.Add("deal[+with]");
+		lines.Add("deal with");
 		lines.Add("decide");
 		lines.Add("die");
 		lines.Add("dig");

@@ -1417,7 +1417,7 @@ public class MyDB3 : MonoBehaviour
         lines.Add("tickle");
         lines.Add("tide");
         lines.Add("timber");
-        lines.Add("tissue[");
+        lines.Add("tissue");
         lines.Add("tobacco");
         lines.Add("ton");
         lines.Add("tortoise");

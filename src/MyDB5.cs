@@ -1307,7 +1307,7 @@ public class MyDB5 : MonoBehaviour
         lines.Add("purchase");
         lines.Add("pyramid");
         lines.Add("quack");
-        lines.Add("quart= ");
+        lines.Add("quart");
         lines.Add("quest");
         lines.Add("quiver");
         lines.Add("rack");

@@ -16,8 +16,6 @@ public class Timing : MonoBehaviour {
 	void Start () {
 		InvokeRepeating("timer",1,1);
 		time_limited = set_time;
-		// The +1 undoes the decrement so the bar matches the number just shown: showing 7 gives
-		// (6+1)/7, a full bar.
 		timeCurrent = time_limited/set_time;
 		time_toanswer.fillAmount = timeCurrent;
 		ShowTime.text = "START ! !";
@@ -34,6 +32,8 @@ public class Timing : MonoBehaviour {
 	void timer(){
 		ShowTime.text = time_limited.ToString();
 		time_limited--;
+			// The +1 undoes the decrement so the bar matches the number just shown: showing 7 gives
+			// (6+1)/7, a full bar.
 			timeCurrent = (float)(time_limited+1)/(float)set_time ;
 			time_toanswer.fillAmount = timeCurrent;
 	}

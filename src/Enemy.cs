@@ -17,7 +17,7 @@ public class Enemy : MonoBehaviour {
 
 	bool eanim_start,eanim_end;
 
-	bool etest = false;
+	bool erunning = false;
 
 	//--------unity sound--------//
 	public AudioSource Hit;
@@ -35,11 +35,11 @@ public class Enemy : MonoBehaviour {
 	public void Update() {
 		
 		if(NewBehaviourScript.lose == true){
-			etest = true;
+			erunning = true;
 			NewBehaviourScript.lose = false;
 		}
 
-		if(etest == true){
+		if(erunning == true){
 			Movement();
 		}
 
@@ -101,7 +101,7 @@ public class Enemy : MonoBehaviour {
 				ani.SetBool("EnemyRun",false);
 				// Re-arms the attack for the next trip and stops moving until lose is set again.
 				eanim_start = false;
-				etest = false;
+				erunning = false;
 			}
 
 		}

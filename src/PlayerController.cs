@@ -17,7 +17,7 @@ public class PlayerController : MonoBehaviour
     public Transform leftpoint;
     public Transform rightpoint;
     public GameObject Enemy1;
-    bool test = false;
+    bool running = false;
     bool anim_start = false;
     bool anim_end = false;
     public AudioSource Hit;
@@ -37,10 +37,10 @@ public class PlayerController : MonoBehaviour
         // The static win flag is consumed here so a single correct answer starts exactly one run.
         if (NewBehaviourScript.win)
         {
-            test = true;
+            running = true;
             NewBehaviourScript.win = false;
         }
-        if(test)
+        if(running)
         {
             
                 Movement();
@@ -89,9 +89,9 @@ public class PlayerController : MonoBehaviour
                 Faceright = true;
                 anim.SetBool("Run", false);
                 anim_start = false;
-                // Clearing test stops movement until the next win; the hero waits at the left
+                // Clearing running stops movement until the next win; the hero waits at the left
                 // point.
-                test = false;
+                running = false;
                 pos = true;
             }
         }
